@@ -1,0 +1,28 @@
+using UnityEngine;
+
+public class Caltivator : MonoBehaviour
+{
+    private int totalCount;
+    private GamePlay player_State;
+    void Start()
+    {
+        player_State = (GamePlay)FindObjectOfType(typeof(GamePlay));
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+    }
+    public void OnTriggerExit(Collider ParkingArea)
+    {
+        
+        if (ParkingArea.gameObject.tag == "Caltivated")
+        {
+            Destroy(ParkingArea.gameObject);
+            totalCount++;
+            player_State.checkGameStatus(totalCount);
+         
+        }
+    }
+}
