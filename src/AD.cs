@@ -16,6 +16,7 @@ public class AD : MonoBehaviour
     private string admobid;
     private bool adactive;
 
+    void Start () { RequestBanner(); }
 	
 
 

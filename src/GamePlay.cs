@@ -457,7 +457,7 @@ public class GamePlay : MonoBehaviour {
 	{
 		Coin_txt.text = PlayerPrefs.GetInt("Coin") + string.Empty;
         int totalPoints = PlayerPrefs.GetInt("TotalScore");
-		score_txt.text = string.Empty + totalPoints;
+		score_txt.text = "XP " + totalPoints;
         task_txt.text = "Task " + task + " %";
 	}
 
