@@ -25,6 +25,14 @@ public static class Scenes
 		return g;
 	}
 
+	// A UI panel: its image shows while it is active.
+	static GameObject Panel(string name, GameObject parent = null, bool active = true)
+	{
+		GameObject g = Obj(name, parent, active);
+		g.AddComponent<Image>().sprite = Spr(name);
+		return g;
+	}
+
 	static Text Txt(string name, GameObject parent) => Obj(name, parent).AddComponent<Text>();
 
 	static Button Btn(string name, GameObject parent, params UnityAction[] calls)
@@ -64,10 +72,10 @@ public static class Scenes
 		root.AddComponent<AudioSource>();
 		menu.soundBttnTexture = new[] { Spr("SoundOn"), Spr("SoundOff") };
 		menu.soudnBttn = Btn("SoundButton", root, menu.soundOnOff).gameObject.AddComponent<Image>();
-		menu.warning_panel = Obj("ExitPanel", root, false);
+		menu.warning_panel = Panel("ExitPanel", root, false);
 		Btn("ExitYes", menu.warning_panel, menu.Quit_app);
 		Btn("ExitNo", menu.warning_panel, menu.warning_cancel);
-		menu.InOutObj = Obj("SidePanel", root);
+		menu.InOutObj = Panel("SidePanel", root);
 		menu.InOutObj.AddComponent<Animator>();
 		Btn("SideToggle", root, menu.buttonInOut);
 		Txt("ScoreText", root);
@@ -81,8 +89,8 @@ public static class Scenes
 		GameObject root = Obj("CarSelection");
 		var shop = root.AddComponent<CarSelection>();
 		shop.TotalCoin = Txt("TotalCoin", root);
-		shop.Cost = Txt("Cost", Obj("CostPanel", root));
-		shop.insufficient = Obj("Insufficient", root);
+		shop.Cost = Txt("Cost", Panel("CostPanel", root));
+		shop.insufficient = Panel("Insufficient", root);
 		shop.lockIcon = new[] { Obj("LockIcon", root).AddComponent<Image>() };
 		shop.lockIcon[0].sprite = Spr("Lock");
 		shop.buy = Btn("Buy", root, shop.Buy_bttn);
@@ -108,7 +116,7 @@ public static class Scenes
 		var farms = root.AddComponent<global::LevelSelection>();
 		farms.TotalCoin = Txt("TotalCoin", root);
 		farms.TotalXp = Txt("TotalXp", root);
-		farms.storeSwitchPanel = new[] { Obj("FarmPanel", root), Obj("SellPanel", root), Obj("StorePanel", root, false) };
+		farms.storeSwitchPanel = new[] { Panel("FarmPanel", root), Panel("SellPanel", root), Panel("StorePanel", root, false) };
 		farms.ActionBttn = new Button[4];
 		farms.ActionText = new Text[4];
 		farms.StateText = new Text[4];
@@ -128,13 +136,13 @@ public static class Scenes
 		farms.GrainQuantity = Enumerable.Range(1, 3).Select(i => Txt("Grain" + i, farms.storeSwitchPanel[1])).ToArray();
 		farms.SellBttn = Btn("Sell", farms.storeSwitchPanel[1], farms.sellCrop);
 		Btn("Store", root, farms.StoreBttn);
-		farms.insufficient = new[] { Obj("Insufficient", root, false) };
+		farms.insufficient = new[] { Panel("Insufficient", root, false) };
 		Btn("InsufficientOk", farms.insufficient[0], farms.insufficientcoin);
 		Btn("PlayLevel", root, farms.Level1);
 		Btn("Back", root, farms.LevelSelection_Back);
 
 		var help = Obj("FarmTut", root).AddComponent<FarmTut>();
-		help.highlightSquare = Enumerable.Range(1, 4).Select(i => Obj("Highlight" + i, help.gameObject)).ToArray();
+		help.highlightSquare = Enumerable.Range(1, 4).Select(i => Panel("Highlight" + i, help.gameObject)).ToArray();
 		help.TutTextField = Txt("TutText", help.gameObject);
 		Btn("HelpOn", help.gameObject, () => help.closeAllFunction(1));
 		Btn("HelpOff", help.gameObject, () => help.closeAllFunction(0));
@@ -158,11 +166,11 @@ public static class Scenes
 		GameObject field = Obj("Field");
 		var plants = field.AddComponent<Creatplants>();
 		GameObject[] ui = game.UI = new GameObject[13];
-		ui[0] = Obj("LevelComplete");
+		ui[0] = Panel("LevelComplete");
 		Btn("NextLevel", ui[0], game.Level);
 		Btn("CompleteMenu", ui[0], game.Menu);
 		Btn("CompleteVehicles", ui[0], game.Vehicle);
-		ui[3] = Obj("PausePanel");
+		ui[3] = Panel("PausePanel");
 		Btn("Resume", ui[3], game.Resume);
 		Btn("PauseMenu", ui[3], game.Menu);
 		Btn("PauseLevels", ui[3], game.Level);
@@ -174,26 +182,26 @@ public static class Scenes
 		ui[6] = Obj("StartImage");
 		ui[6].AddComponent<Image>();
 		game.StartSprite = new[] { Spr("Ready"), Spr("Go") };
-		ui[8] = Obj("ExitWarning");
+		ui[8] = Panel("ExitWarning");
 		Btn("WarningNo", ui[8], game.warning_cancel);
 		Btn("WarningYes", ui[8], game.Quit_app);
-		ui[9] = Obj("Controls");
+		ui[9] = Panel("Controls");
 		Obj("Steer", ui[9]);
 		Btn("SwitchVehicle", ui[9], loader.switchCar);
 		Btn("Attach", ui[9], loader.attachedObj).gameObject.SetActive(false);
 		Btn("Detach", ui[9], loader.ditachAttachedObj).gameObject.SetActive(false);
-		ui[10] = Obj("TutorialPanel");
+		ui[10] = Panel("TutorialPanel");
 		tutorial.TutTextField = Txt("TutText", ui[10]);
-		game.tut = new[] { Obj("WheelTut", ui[10]), Obj("TiltTut", ui[10]) };
+		game.tut = new[] { Panel("WheelTut", ui[10]), Panel("TiltTut", ui[10]) };
 		Btn("TutorialOk", ui[10], game.hideTutorial);
-		ui[11] = Obj("CropPanel");
+		ui[11] = Panel("CropPanel");
 		string[] crops = { "SowWheat", "SowBarley", "SowCorn" };
 		for (int i = 0; i < 3; i++)
 		{
 			int crop = i;
 			Btn(crops[i], ui[11], () => plants.getNewCropNumber(crop), game.sowPanelUpdate, game.showControll);
 		}
-		ui[12] = Obj("HarvestDone");
+		ui[12] = Panel("HarvestDone");
 		Btn("SwitchToTractor", ui[12], loader.switchCar, game.showControll);
 		game.arrow = Obj("Arrow");
 		Draw(game.arrow, "Arrow");
@@ -268,7 +276,9 @@ public static class Scenes
 		sow.wheelCollid = Obj("SowWheel", sower).AddComponent<WheelCollider>();
 		sow.skidMaterial = Mat("Skid");
 		GameObject sprayer = Implement("Sprayer", "SprayTrigger", "SprayM");
-		sprayer.AddComponent<Spray>().water = Obj("Water", sprayer, false);
+		GameObject water = Obj("Water", sprayer, false);
+		Draw(water, "Water");
+		sprayer.AddComponent<Spray>().water = water;
 		sprayer.AddComponent<openwings>();
 		sprayer.AddComponent<Animator>();
 		GameObject trolley = Implement("Trolley", "TrolleyTrigger", "Trolley");
@@ -303,15 +313,19 @@ public static class Scenes
 			fill.textures = new[] { grain };
 			use(fill);
 			Draw(Obj(name + "Flow", g, false), "GrainFlow");
-			Obj(name + "Mark", g, false);
+			Draw(Obj(name + "Mark", g, false), "Mark");
 			return g;
 		}
 		plants.sellTrigger = Enumerable.Range(1, 3).Select(i => Market("Store" + i, f => f.fill = true)).ToArray();
 		plants.collectionTrigger = new[] { Market("Silo", f => f.collect = true), Market("Market", f => f.sell = true) };
 
 		loader.objPostion = Obj("SpawnPoints");
-		Obj("TractorSpawn", loader.objPostion).transform.position = new Vector3(0, 0, -20);
-		Obj("HarvesterSpawn", loader.objPostion).transform.position = new Vector3(10, 0, -20);
+		Transform spawn = Obj("TractorSpawn", loader.objPostion).transform;
+		spawn.position = new Vector3(0, 0, -20);
+		spawn.rotation = Quaternion.Euler(0, 90, 0);
+		spawn = Obj("HarvesterSpawn", loader.objPostion).transform;
+		spawn.position = new Vector3(10, 0, -20);
+		spawn.rotation = Quaternion.Euler(0, -90, 0);
 		Solid("Rock", "collision").transform.position = new Vector3(0, 0, -40);
 		Solid("Ground", "ground");
 	}

@@ -150,8 +150,7 @@ namespace UnityEngine
 			key = pendingKey;
 			pendingKey = null;
 			clock += Time.deltaTime;
-			Phase("Awake", b => awoken.Add(b));
-			Phase("Start", b => b.enabled && started.Add(b));
+			Wake();
 			Phase("Update", b => b.enabled && started.Contains(b));
 			foreach (Routine r in routines.ToArray())
 				if (!r.owner) routines.Remove(r);
@@ -164,7 +163,16 @@ namespace UnityEngine
 				sceneName = loading;
 				scenes[loading]();
 				Application.isLoadingLevel = false;
+				Wake();
 			}
+		}
+
+		// Awake and Start for the scripts that have not had them; a new scene has them as soon as it
+		// is built, so that the player meets it started.
+		static void Wake()
+		{
+			Phase("Awake", b => awoken.Add(b));
+			Phase("Start", b => b.enabled && started.Add(b));
 		}
 
 		// Runs the typed commands, one a line, until the input ends or the game quits.
@@ -317,7 +325,7 @@ namespace UnityEngine.SceneManagement
 {
 	public static class SceneManager
 	{
-		// The scene is built at the end of the next frame, in which only kept objects run.
+		// The scene is built and started at the end of the next frame, in which only kept objects run.
 		public static void LoadScene(string name)
 		{
 			if (Engine.scenes.ContainsKey(name)) Engine.pendingScene = name;
