@@ -25,15 +25,22 @@ static class Game
 		Time.timeScale = 1;
 		AudioListener.pause = false;
 		Engine.quit = false;
+		SceneManager.LoadScene(scene);
+		return Capture(Engine.Frame) + Then(commands);
+	}
+
+	// Goes on in the scene that is loaded; returns what the commands printed.
+	public static string Then(string commands) => Capture(() =>
+	{
+		foreach (string c in commands.Split(',', StringSplitOptions.RemoveEmptyEntries)) Engine.Command(c.Trim());
+	});
+
+	static string Capture(Action run)
+	{
 		TextWriter stdout = Console.Out;
 		var output = new StringWriter();
 		Console.SetOut(output);
-		try
-		{
-			SceneManager.LoadScene(scene);
-			Engine.Frame();
-			foreach (string c in commands.Split(',', StringSplitOptions.RemoveEmptyEntries)) Engine.Command(c.Trim());
-		}
+		try { run(); }
 		finally { Console.SetOut(stdout); }
 		return output.ToString();
 	}
@@ -44,4 +51,5 @@ static class Game
 
 	public static GameObject Find(string name) => GameObject.Find(name);
 	public static bool Shown(string name) => GameObject.Find(name) != null;
+	public static int Pref(string key) => PlayerPrefs.GetInt(key);
 }
