@@ -16,7 +16,7 @@ static class Game
 	public static string Play(string scene, string prefs, string commands)
 	{
 		PlayerPrefs.DeleteAll();
-		foreach (string p in prefs.Split(',', StringSplitOptions.RemoveEmptyEntries))
+		foreach (string p in prefs.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries))
 		{
 			string[] kv = p.Trim().Split(' ');
 			if (int.TryParse(kv[1], out int i)) PlayerPrefs.SetInt(kv[0], i);
@@ -32,7 +32,7 @@ static class Game
 	// Goes on in the scene that is loaded; returns what the commands printed.
 	public static string Then(string commands) => Capture(() =>
 	{
-		foreach (string c in commands.Split(',', StringSplitOptions.RemoveEmptyEntries)) Engine.Command(c.Trim());
+		foreach (string c in commands.Split(',', StringSplitOptions.RemoveEmptyEntries | StringSplitOptions.TrimEntries)) Engine.Command(c.Trim());
 	});
 
 	static string Capture(Action run)
