@@ -111,14 +111,10 @@ namespace UnityEngine
 
 		static MonoBehaviour[] Scripts(GameObject g) => g.components.OfType<MonoBehaviour>().ToArray();
 
-		static void Phase(string message, Func<MonoBehaviour, bool> when, Action<MonoBehaviour> first = null)
+		static void Phase(string message, Func<MonoBehaviour, bool> when)
 		{
 			foreach (MonoBehaviour b in Active().SelectMany(Scripts).ToArray())
-				if (!b.destroyed && b.gameObject.activeInHierarchy && when(b))
-				{
-					first?.Invoke(b);
-					Send(b, message);
-				}
+				if (!b.destroyed && b.gameObject.activeInHierarchy && when(b)) Send(b, message);
 		}
 
 		internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body, string name)
