@@ -27,15 +27,16 @@ namespace UnityEngine
 			return copy;
 		}
 
+		// The scripts destroy and keep whole objects only.
 		public static void Destroy(Object o)
 		{
-			if (o) Engine.Destroy(o as GameObject ?? ((Component)o).gameObject);
+			if (o) Engine.Destroy((GameObject)o);
 		}
 
 		public static Object FindObjectOfType(Type type) =>
 			Engine.Active().SelectMany(g => g.components).FirstOrDefault(type.IsInstanceOfType);
 
-		public static void DontDestroyOnLoad(Object o) => Engine.kept.Add(((o as GameObject) ?? ((Component)o).gameObject).transform);
+		public static void DontDestroyOnLoad(Object o) => Engine.kept.Add(((GameObject)o).transform);
 	}
 
 	public class GameObject : Object
