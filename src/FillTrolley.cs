@@ -68,8 +68,8 @@ public class FillTrolley : MonoBehaviour
                 {
                     grain_obj.GetComponent<Renderer>().enabled = false;
                     sell = false;
-                    player_State.LeveComplete();
                     player_State.GrainSold();
+                    player_State.LeveComplete();
                 }
             }
            

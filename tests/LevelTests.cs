@@ -145,6 +145,7 @@ public class LevelTests
 		Then("enter Container Market, wait 2");
 		Assert.True(Shown("LevelComplete"));
 		Assert.Equal(70, Pref("Coin"));
+		Assert.Equal("70", Text("coin_txt"));
 		Assert.Equal(0, Pref("SGQ_1"));
 	}
 
