@@ -59,7 +59,8 @@ public class AD : MonoBehaviour
 
 		
 		// Each call builds a new InterstitialAd and subscribes fresh handlers, replacing the
-		// reference held in interstitial.
+		// reference held in interstitial, whose previous ad is destroyed first.
+		if (interstitial != null) interstitial.Destroy();
 		interstitial = new InterstitialAd(adUnitId);
 		// Register for ad events.
 		interstitial.AdLoaded += HandleInterstitialLoaded;

@@ -37,8 +37,7 @@ public class CarGameplay : MonoBehaviour
             {
                 if (!ispartical)
                 {
-                    Instantiate(partical_prefab, contact.point, Quaternion.identity);
-                    particalobject = GameObject.Find("explosion_asteroid(Clone)");
+                    particalobject = Instantiate(partical_prefab, contact.point, Quaternion.identity) as GameObject;
                     killSelf(2f);
                     ispartical = true;
                 }
@@ -70,8 +69,9 @@ public class CarGameplay : MonoBehaviour
 
     public IEnumerator killNow(float timeKill)
     {
+        GameObject blast = particalobject;
         yield return new WaitForSeconds(timeKill);
-        Destroy(particalobject);
+        Destroy(blast);
         yield return new WaitForSeconds(0.5f);
     }
 }

@@ -28,7 +28,7 @@ public class FillTrolley : MonoBehaviour
             int index = Mathf.FloorToInt(Time.time / changeInterval);
             index = index % textures.Length;
             transform.GetChild(0).gameObject.GetComponent<Renderer>().material.mainTexture = textures[index];
-            if (collect)
+            if (collect && player_State.collectedOnTrolley > 0)
             {
                 Debug.Log("collect " + collect);
                 player_State.GrainQuantity[createPlants.farmGrainType[createPlants.farmNumber]]++;

@@ -628,7 +628,7 @@ public class GamePlay : MonoBehaviour {
 		tempObj = new int[1];
 		
 		SetActiveItem(tempObj);
-		lastUi = 9;
+		lastUi = 0;
 
 		if(sellCropNumber == 4)
 		{

@@ -159,15 +159,13 @@ public class LevelSelection : MonoBehaviour {
         gameState();
         int sellenterdFarm=0;
         int sellobj = 0;
-        // Because 0 also means "not yet chosen", sellobj ends as the lowest slot above 0 that
-        // holds grain, or 0 if only slot 0 does; for example, grain in slots 0 and 2 gives 2.
         for (int j = 0; j < 3; j++)
         {
             int sqty = PlayerPrefs.GetInt(SavedGrainQuantity[j]);
             if (sqty > 0)
             {
                 sellenterdFarm++;
-                if (sellobj == 0)
+                if (sellenterdFarm == 1)
                 {
                     sellobj = j;
                 }

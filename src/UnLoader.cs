@@ -25,7 +25,7 @@ public class UnLoader : MonoBehaviour
             player_State.collectedOnTrolley++;
             player_State.collected--;
             if (tempState==0) {
-                tempState = player_State.collected;
+                tempState = player_State.collected + player_State.collectedOnTrolley;
             }
             int percent = tempState > 0 ? player_State.collectedOnTrolley * 100 / tempState : 100;
             player_State.updateStatus(percent);
@@ -33,6 +33,7 @@ public class UnLoader : MonoBehaviour
             unLoader.localEulerAngles = Vector3.Lerp(unLoader.localEulerAngles, targetAngles, Time.deltaTime*1);
             if (player_State.collected == 0)
             {
+                tempState = 0;
                 player_State.changeLookAtObj(2);
             }
             if (player_State.collected != 0)

@@ -133,6 +133,12 @@ public class LevelTests
 		Level("Task 3, Farm_1_1 3, farmGrain_1 2, levelCycle_1 3", "sweep Cutter Corn, click SwitchToTractor, enter Hitch TrolleyTrigger, click Attach, " +
 			"enter Container TrollyTrigger, wait 7, enter Container Silo, wait 7");
 		Assert.Equal(0, Pref("levelCycle_1"));
+
+		Level("Task 3, Farm_1_1 3, farmGrain_1 2", "sweep Cutter Corn 2, enter Container TrollyTrigger, wait 1");
+		Assert.Equal("Task 100 %", Text("task_txt"));
+		Then("exit Container TrollyTrigger, enter Container Silo, wait 2, exit Container Silo, sweep Cutter Corn 3, enter Container TrollyTrigger, wait 1");
+		Assert.Equal("Task 100 %", Text("task_txt"));
+		Assert.Equal(3, Gameplay.collectedOnTrolley);
 	}
 
 	[Fact]
