@@ -27,7 +27,7 @@ public class Caltivate : MonoBehaviour
             skidding = 0;  
     }
 
-    public void OnTriggerEnter(Collider ParkingArea)
+    public void OnTriggerEnter(Collider collider)
     {
         if (player_State == null)
         {
@@ -36,7 +36,7 @@ public class Caltivate : MonoBehaviour
         if (GamePlay.caltivatoreAttached)
             transform.GetComponent<Caltivate>().enabled = true;
         Debug.Log(transform.GetComponent<Caltivate>().enabled);
-        if (ParkingArea.gameObject.tag == "Field1" && meshCreated && GamePlay.caltivatoreAttached)
+        if (collider.gameObject.tag == "Field1" && meshCreated && GamePlay.caltivatoreAttached)
         {
             meshCreated = false;
            
@@ -45,19 +45,19 @@ public class Caltivate : MonoBehaviour
         }
     }
 
-    public void OnTriggerExit(Collider ParkingArea)
+    public void OnTriggerExit(Collider collider)
     {
         if(!GamePlay.caltivatoreAttached) return;
         if(!transform.GetComponent<Caltivate>().enabled)
             transform.GetComponent<Caltivate>().enabled = true;
-        if (ParkingArea.gameObject.tag == "Field1" && !meshCreated)
+        if (collider.gameObject.tag == "Field1" && !meshCreated)
         {
             meshCreated = true;
         }
-        if (ParkingArea.gameObject.tag == "Caltivated")
+        if (collider.gameObject.tag == "Caltivated")
         {
             totalCount++;
-            Destroy(ParkingArea.gameObject);
+            Destroy(collider.gameObject);
             Debug.Log(totalCount);
             player_State.checkGameStatus(totalCount);
         }

@@ -14,12 +14,12 @@ public class Caltivator : MonoBehaviour
     {
 
     }
-    public void OnTriggerExit(Collider ParkingArea)
+    public void OnTriggerExit(Collider collider)
     {
         
-        if (ParkingArea.gameObject.tag == "Caltivated")
+        if (collider.gameObject.tag == "Caltivated")
         {
-            Destroy(ParkingArea.gameObject);
+            Destroy(collider.gameObject);
             totalCount++;
             player_State.checkGameStatus(totalCount);
          

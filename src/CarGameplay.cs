@@ -53,7 +53,7 @@ public class CarGameplay : MonoBehaviour
         }
        
     }
-    public void OnTriggerEnter(Collider ParkingArea)
+    public void OnTriggerEnter(Collider collider)
     {
       
     }

@@ -14,25 +14,25 @@ public class CutterBlade : MonoBehaviour
     {
         
     }
-    public void OnTriggerEnter(Collider ParkingArea)
+    public void OnTriggerEnter(Collider collider)
     {
-        if (ParkingArea.gameObject.tag == "Wheat")
+        if (collider.gameObject.tag == "Wheat")
         {
-            Destroy(ParkingArea.gameObject);
+            Destroy(collider.gameObject);
             player_State.collected += 1;
             totalCount++;
             player_State.checkGameStatus(totalCount);
         }
-        if (ParkingArea.gameObject.tag == "Barlley")
+        if (collider.gameObject.tag == "Barlley")
         {
-            Destroy(ParkingArea.gameObject);
+            Destroy(collider.gameObject);
             player_State.collected += 1;
             totalCount++;
             player_State.checkGameStatus(totalCount);
         }
-        if (ParkingArea.gameObject.tag == "Corn")
+        if (collider.gameObject.tag == "Corn")
         {
-            Destroy(ParkingArea.gameObject);
+            Destroy(collider.gameObject);
             player_State.collected += 1;
             totalCount++;
             player_State.checkGameStatus(totalCount);

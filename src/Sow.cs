@@ -24,27 +24,27 @@ public class Sow : MonoBehaviour
             skidding = 0;
     }
 
-    public void OnTriggerEnter(Collider ParkingArea)
+    public void OnTriggerEnter(Collider collider)
     {
-        if (ParkingArea.gameObject.tag == "Field2" && meshCreated)
+        if (collider.gameObject.tag == "Field2" && meshCreated)
         {
             meshCreated = false;
          
         }
     }
 
-    public void OnTriggerExit(Collider ParkingArea)
+    public void OnTriggerExit(Collider collider)
     {
    
-        if (ParkingArea.gameObject.tag == "Field2" && !meshCreated)
+        if (collider.gameObject.tag == "Field2" && !meshCreated)
         {
 
             meshCreated = true;
         }
-        if (ParkingArea.gameObject.tag == "Sow")
+        if (collider.gameObject.tag == "Sow")
         {
             totalCount++;
-            Destroy(ParkingArea.gameObject);
+            Destroy(collider.gameObject);
             player_State.checkGameStatus(totalCount);
         }
     }

@@ -18,24 +18,24 @@ public class Spray : MonoBehaviour
     {
 
     }
-    public void OnTriggerEnter(Collider ParkingArea)
+    public void OnTriggerEnter(Collider collider)
     {
-        if (ParkingArea.gameObject.tag == "Spray")
+        if (collider.gameObject.tag == "Spray")
         {
-            Destroy(ParkingArea.gameObject);
+            Destroy(collider.gameObject);
             totalCount++;
             player_State.checkGameStatus(totalCount);
         }
-        if (ParkingArea.gameObject.tag == "Field3")
+        if (collider.gameObject.tag == "Field3")
         {
             water.SetActive(true);
             wing_state.startAnimation();
         }
     }
 
-    public void OnTriggerExit(Collider ParkingArea)
+    public void OnTriggerExit(Collider collider)
     {
-        if (ParkingArea.gameObject.tag == "Field3")
+        if (collider.gameObject.tag == "Field3")
         {
             water.SetActive(false);
             wing_state.reverseAnimation();
