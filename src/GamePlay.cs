@@ -335,20 +335,20 @@ public class GamePlay : MonoBehaviour {
 					{
 						
 						
-						GameObject tt = GameObject.Find("TrollyTrigger");
+						GameObject trollyTrigger = GameObject.Find("TrollyTrigger");
 
-						tt.transform.GetChild(2).gameObject.GetComponent<Renderer>().enabled = true;
+						trollyTrigger.transform.GetChild(2).gameObject.GetComponent<Renderer>().enabled = true;
 
-						lookAttarget = tt.transform.GetChild(3).gameObject;
+						lookAttarget = trollyTrigger.transform.GetChild(3).gameObject;
 
 						
 					}
 					else
 					{
 						
-						GameObject tt = GameObject.Find("TrollyTrigger");
+						GameObject trollyTrigger = GameObject.Find("TrollyTrigger");
 
-						tt.transform.GetChild(2).gameObject.GetComponent<Renderer>().enabled = false;
+						trollyTrigger.transform.GetChild(2).gameObject.GetComponent<Renderer>().enabled = false;
 						
 						lookAttarget = createPlants.collectionTrigger[0];
 					}
@@ -650,7 +650,7 @@ public class GamePlay : MonoBehaviour {
     	PlayerPrefs.SetInt("TotalScore", myTotal);
 
         GameObject temp = GameObject.Find("score_txt");
-    	temp.GetComponent<Text>().text = "XP " + myTotal + string.Empty;
+    	temp.GetComponent<Text>().text = "XP " + myTotal;
         
 
 		updateStatus(100);

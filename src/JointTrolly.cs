@@ -69,11 +69,11 @@ public class JointTrolly : MonoBehaviour
 		player_State.UI[9].transform.GetChild(2).gameObject.SetActive(false);
 		player_State.UI[9].transform.GetChild(3).gameObject.SetActive(true);
 		GamePlay.trollyAttached  = true;
-		Rigidbody xc = FarmEquipmentTrigger.transform.parent.gameObject.GetComponent<Rigidbody>();
+		Rigidbody connectedBody = FarmEquipmentTrigger.transform.parent.gameObject.GetComponent<Rigidbody>();
 		CharacterJoint joint_character = player_State.Vehicles[0].GetComponent<CharacterJoint>();
 		// Connecting the joint to the implement's rigidbody is what couples the implement to the
 		// vehicle.
-		joint_character.connectedBody = xc;
+		joint_character.connectedBody = connectedBody;
 		
 		
 		player_State.changeLookAtObj(1);
@@ -85,9 +85,9 @@ public class JointTrolly : MonoBehaviour
 		player_State.UI[9].transform.GetChild(2).gameObject.SetActive(false);
 		player_State.UI[9].transform.GetChild(3).gameObject.SetActive(false);
 		transform.parent.gameObject.transform.GetChild(0).gameObject.SetActive(true);
-		Rigidbody xc = transform.parent.gameObject.transform.GetChild(0).GetComponent<Rigidbody>();
+		Rigidbody connectedBody = transform.parent.gameObject.transform.GetChild(0).GetComponent<Rigidbody>();
 		CharacterJoint joint_character = transform.parent.gameObject.GetComponent<CharacterJoint>();
-		joint_character.connectedBody = xc;
+		joint_character.connectedBody = connectedBody;
 		player_State.Force.transform.localScale = new Vector3(2f, 0f,  0f);
 		player_State.UI[9].transform.GetChild(2).gameObject.SetActive(false);
 		FarmEquipmentTrigger.SetActive(true);
