@@ -27,7 +27,7 @@ public class UnLoader : MonoBehaviour
             if (tempState==0) {
                 tempState = player_State.collected + player_State.collectedOnTrolley;
             }
-            int percent = tempState > 0 ? player_State.collectedOnTrolley * 100 / tempState : 100;
+            int percent = player_State.collectedOnTrolley * 100 / tempState;
             player_State.updateStatus(percent);
             targetAngles = new Vector3(0,90,0);
             unLoader.localEulerAngles = Vector3.Lerp(unLoader.localEulerAngles, targetAngles, Time.deltaTime*1);
